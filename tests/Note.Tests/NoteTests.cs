@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using PELDEBEX.Library.CommonLibrary;
@@ -10,6 +11,11 @@ namespace PELDEBEX.ServerCluster.Note.Tests
     public class NoteTests
     {
         #region Helpers
+        private class NotesEntity : EntityBase
+        {
+            public Dictionary<string, Note> Notes = new Dictionary<string, Note>();
+        }
+
         private static T RoundTrip<T>(T item) where T : ICustomBinarySerializable, new()
         {
             MemoryStream stream = new MemoryStream();
@@ -113,7 +119,9 @@ namespace PELDEBEX.ServerCluster.Note.Tests
             NoteLong original = new NoteLong();
             original.Note = new Note(NoteTests.NewNoteUser());
             original.Note.IndexUpdate = DBIndexUpdateMethod.Insert;
-            original.ParentEntity = new EntityBase();
+            NotesEntity parent = new NotesEntity();
+            parent.Notes.Add("first", original.Note);
+            original.ParentEntity = parent;
             original.ItemRelation.Add(new ItemRelation());
             original.NoteItemNew.Add(new ItemNew());
             original.FileUploadArgs = new FileUploadArgs();
@@ -127,6 +135,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
             Assert.NotSame(original.ItemRelation[0], clone.ItemRelation[0]);
             Assert.NotSame(original.NoteItemNew[0], clone.NoteItemNew[0]);
             Assert.NotSame(original.FileUploadArgs, clone.FileUploadArgs);
+            Assert.NotSame(parent.Notes["first"], ((NotesEntity)clone.ParentEntity).Notes["first"]);
 
             clone.Note.Subject = "Changed";
             clone.ItemRelation.Add(new ItemRelation());

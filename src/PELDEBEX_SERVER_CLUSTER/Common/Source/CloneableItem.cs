@@ -29,7 +29,7 @@ namespace PELDEBEX.ServerCluster.Common
         private static object Copy(object source, Dictionary<object, object> copies)
         {
             object copy;
-            if (source == null || source is string || source.GetType().IsValueType)
+            if (source == null || source is string || source.GetType().IsPrimitive || source.GetType().IsEnum)
             {
                 return source;
             }
