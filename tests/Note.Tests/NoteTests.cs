@@ -13,7 +13,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         #region Helpers
         private class NotesEntity : EntityBase
         {
-            public Dictionary<string, Note> Notes = new Dictionary<string, Note>();
+            public Dictionary<string, Note> Notes { get; set; } = new Dictionary<string, Note>();
         }
 
         private static T RoundTrip<T>(T item) where T : ICustomBinarySerializable, new()
