@@ -6,7 +6,7 @@ namespace PELDEBEX.ServerCluster.Note
         public const string NoteTable = "Note";
         #endregion
 
-        #region CPMERGE Fields
+        #region Note
         public class Note
         {
             #region Fields
@@ -23,7 +23,7 @@ namespace PELDEBEX.ServerCluster.Note
 
         #endregion
 
-        #region CPMERGE NoteIndex
+        #region NoteIndex
         public class NoteIndex
         {
             // NoteIndex

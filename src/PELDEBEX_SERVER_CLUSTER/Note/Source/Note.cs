@@ -38,7 +38,7 @@ namespace PELDEBEX.ServerCluster.Note
         }
 
         #endregion
-        #region CPMERGE Fields
+        #region Fields
 
         [FieldAttribute(Constants.Note.ModifiedOn)]
         public DateTime ModifiedOn { get; set; }
@@ -63,7 +63,7 @@ namespace PELDEBEX.ServerCluster.Note
 
         #endregion
 
-        #region CPMERGE Properties
+        #region Properties
         public DBIndexUpdateMethod IndexUpdate
         {
             get { return (DBIndexUpdateMethod)Enum.Parse(typeof(DBIndexUpdateMethod), m_indexUpdate); }

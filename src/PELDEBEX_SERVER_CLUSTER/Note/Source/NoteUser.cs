@@ -14,7 +14,7 @@ namespace PELDEBEX.ServerCluster.Note
         private string m_itemNewDirection;
         #endregion
 
-        #region CPMERGE Fields
+        #region Fields
         [FieldAttribute(Constants.Note.ModifiedOn)]
         public DateTime ModifiedOn { get; set; }
 
@@ -31,7 +31,7 @@ namespace PELDEBEX.ServerCluster.Note
         public DateTime CreatedOn { get; set; }
         #endregion
 
-        #region CPMERGE Properties
+        #region Properties
         public ItemDirection ItemNewDirection
         {
             get { return (ItemDirection)Enum.Parse(typeof(ItemDirection), m_itemNewDirection, false); }
@@ -39,7 +39,7 @@ namespace PELDEBEX.ServerCluster.Note
         }
         #endregion
 
-        #region CPMERGE Fields
+        #region Fields
         [FieldAttribute(Constants.NoteUser.ItemNewIsKnown)]
         public bool ItemNewIsKnown { get; set; }
 
