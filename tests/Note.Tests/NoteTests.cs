@@ -48,7 +48,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         }
         #endregion
 
-        #region Job 1: Note
+        #region Note
         [Fact]
         public void NoteRoundTripsWithIndexUpdate()
         {
@@ -71,7 +71,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         }
         #endregion
 
-        #region Job 2: NoteUser
+        #region NoteUser
         [Fact]
         public void NoteUserRoundTripsWithDirectionAndFlags()
         {
@@ -91,7 +91,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         }
         #endregion
 
-        #region Job 3: Note from NoteUser
+        #region Note from NoteUser
         [Fact]
         public void NoteIsMadeFromNoteUser()
         {
@@ -112,7 +112,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         }
         #endregion
 
-        #region Job 4: NoteLong clone
+        #region NoteLong clone
         [Fact]
         public void NoteLongCloneIsDeepAndIndependent()
         {
@@ -146,7 +146,7 @@ namespace PELDEBEX.ServerCluster.Note.Tests
         }
         #endregion
 
-        #region Job 5: storage names
+        #region Storage names
         [Fact]
         public void StorageNamesAreReadFromAttributes()
         {
