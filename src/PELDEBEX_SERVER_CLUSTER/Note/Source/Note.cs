@@ -15,7 +15,7 @@ namespace PELDEBEX.ServerCluster.Note
         #endregion
 
         #region Ctors
-        public Note() { ;}
+        public Note() { }
 
         /// <summary>
         /// Create a new Note from NoteUser
